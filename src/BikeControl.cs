@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// The rest of this class, from the riding part of the game, is not in these sources.
+public class BikeControl : MonoBehaviour {
+	public static int currentLevel;
+	public static bool triggerCamera;
+}

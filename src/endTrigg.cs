@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The rest of this class, from the riding part of the game, is not in these sources.
+public class endTrigg : MonoBehaviour {
+	public static int endCount;
+}
