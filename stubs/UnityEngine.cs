@@ -271,7 +271,7 @@ namespace UnityEngine {
 
 	// Not Unity's: the entry through which the host program and the tests run the engine.
 	public static class Host {
-		public const float FrameTime = 1f / 30;
+		const float FrameTime = 1f / 30;
 		internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Timer> invokes = new List<Timer> ();
