@@ -45,12 +45,13 @@ public class LevelComplete : MonoBehaviour {
 		// Every completed level awards a fixed 500 score.
 		new_Level_Score = 500;
 		
-		// The current static value is used only as the fallback when no total has been stored yet.
-		new_total_Coins=PlayerPrefs.GetInt ("Total_Coins", new_total_Coins);
+		// The static coin value holds the coins collected in this level; a missing key reads as 0.
+		int new_Level_Coins = new_total_Coins;
+		new_total_Coins=PlayerPrefs.GetInt ("Total_Coins");
 		new_Total_Score = PlayerPrefs.GetInt ("Total_Score", new_Total_Score);
 		
-		// Example: stored 1200 coins and 1500 score become 9200 coins and 2000 score.
-		new_total_Coins = new_total_Coins + 8000;
+		// Example: stored 1200 coins and 1500 score with 130 coins collected become 1330 coins and 2000 score.
+		new_total_Coins = new_total_Coins + new_Level_Coins;
 		new_Total_Score = new_Total_Score + new_Level_Score;
 		
 		PlayerPrefs.SetInt ("Total_Score", new_Total_Score);
@@ -94,6 +95,8 @@ public class LevelComplete : MonoBehaviour {
 		score.guiText.text = "" + new_Level_Score;
 		totalCoins.guiText.text = "" + new_total_Coins;
 		totalScore.guiText.text = "" + new_Total_Score;
+		// The collected coins are now in the stored total, so the next level counts from 0.
+		new_total_Coins = 0;
 
 		// Timeline: the tweens start at 0.2 s, achievements are checked at 1 s, and the ad shows
 		// at 1.2 s.

@@ -51,8 +51,9 @@ public class LevelFailed : MonoBehaviour {
 		coins.transform.position = new Vector3 (0.16f,0.51f, 6);
 		totalScore.transform.position = new Vector3 (0.75f,0.49f, 6);
 		
-		// A failed run awards nothing: the level score shows 0, and the stored coin and score
-		// totals are shown unchanged.
+		// A failed run awards nothing: the level score shows 0, the coins collected are dropped,
+		// and the stored coin and score totals are shown unchanged.
+		LevelComplete.new_total_Coins = 0;
 		score.guiText.text = "" + 0;
 		coins.guiText.text = "" + PlayerPrefs.GetInt ("Total_Coins");
 		totalScore.guiText.text = "" + PlayerPrefs.GetInt ("Total_Score");

@@ -155,26 +155,28 @@ public class GameTests {
 	public void LevelCompleteSavesProgressAndShowsTheTotals () {
 		Host.Prefs["Total_Coins"] = 1200;
 		Host.Prefs["Total_Score"] = 1500;
-		Do ("set BikeControl.currentLevel 7", "open LevelComplete", "wait 1");
+		Do ("set LevelComplete.new_total_Coins 130", "set BikeControl.currentLevel 7", "open LevelComplete", "wait 1");
 		Assert.Equal (8, PlayerPrefs.GetInt ("UnlockLevels"));
-		Assert.Equal (9200, PlayerPrefs.GetInt ("Total_Coins"));
+		Assert.Equal (1330, PlayerPrefs.GetInt ("Total_Coins"));
 		Assert.Equal (2000, PlayerPrefs.GetInt ("Total_Score"));
 		Assert.Equal (2000, PlayGameServices.scores[GSConfig.LB_1]);
 		Assert.False (Active ("score"));
 		Do ("wait 0.3");
 		Assert.True (Active ("score") && Active ("totalCoins") && Active ("totalScore"));
-		Assert.Equal (new[] { "500", "9200", "2000" }, new[] { Text ("score"), Text ("totalCoins"), Text ("totalScore") });
+		Assert.Equal (new[] { "500", "1330", "2000" }, new[] { Text ("score"), Text ("totalCoins"), Text ("totalScore") });
 		Assert.Equal (new[] { GSConfig.ACH_1, GSConfig.ACH_2 }, PlayGameServices.achievements);
 	}
 
 	[Fact]
-	public void LevelCompleteNeverLowersTheUnlockAndCountsCollectedCoinsWhenNothingIsSaved () {
+	public void LevelCompleteNeverLowersTheUnlockAndCountsCollectedCoinsOnce () {
 		Host.Prefs["UnlockLevels"] = 9;
 		LevelComplete.new_total_Coins = 30;
 		Do ("set BikeControl.currentLevel 2", "open LevelComplete", "wait 0.1");
 		Assert.Equal (9, PlayerPrefs.GetInt ("UnlockLevels"));
-		Assert.Equal (8030, PlayerPrefs.GetInt ("Total_Coins"));
+		Assert.Equal (30, PlayerPrefs.GetInt ("Total_Coins"));
 		Assert.Equal (500, PlayerPrefs.GetInt ("Total_Score"));
+		Do ("open LevelComplete", "wait 0.1");
+		Assert.Equal (30, PlayerPrefs.GetInt ("Total_Coins"));
 	}
 
 	[Fact]
@@ -195,7 +197,8 @@ public class GameTests {
 			Time.timeScale = 0;
 			AudioListener.volume = 0;
 			BikeAnimation.isCrashed = true;
-			Do ("set Loading.levelName Level_4", "open LevelFailed", "wait 0.1");
+			Do ("set LevelComplete.new_total_Coins 30", "set Loading.levelName Level_4", "open LevelFailed", "wait 0.1");
+			Assert.Equal (0, LevelComplete.new_total_Coins);
 			Assert.Equal (new[] { "0", "1200", "1500" }, new[] { Text ("score"), Text ("coins"), Text ("totalScore") });
 			Do ("click " + button);
 			Assert.Equal ((1f, 1f, false), (Time.timeScale, AudioListener.volume, BikeAnimation.isCrashed));
