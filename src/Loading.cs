@@ -14,7 +14,7 @@ public class Loading : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Passing the full design size makes the image fill the whole screen.
-		GuiTextureSizer (loading, 1280,800);
+		GuiTextureSizer (loading, buildTexPageWidth, buildTexPageHeight);
 	}
 	
 	// Update is called once per frame
