@@ -101,7 +101,7 @@ public class LevelFailed : MonoBehaviour {
 
 	// Resizes a single GUITexture.  Used to manage multiple resolutions for different screens.
 	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight){
-		guitextureName.pixelInset = new Rect (0.0f, 0.0f, (float) (Screen.width * (textureWidth/buildTexPageWidth)), (float) (Screen.height * (textureHeight/buildTexPageHeight)));
+		guitextureName.pixelInset = new Rect (0.0f, 0.0f, Screen.width * (textureWidth/buildTexPageWidth), Screen.height * (textureHeight/buildTexPageHeight));
 
 	} // End GuiTextureSizer
 }
