@@ -102,10 +102,10 @@ public class LevelComplete : MonoBehaviour {
 		// at 1.2 s.
 		Invoke ("TweenLevelComplete",0.2f);
 		Invoke ("ShowAd",1.2f);
-		Invoke ("Test1",1f);
+		Invoke ("CheckAchievements",1f);
 	}
 
-	void Test1()
+	void CheckAchievements()
 	{
 		GSConfig.checkAchievments ();
 	}
